@@ -73,6 +73,9 @@ public class GameTests
 	public void tipbox()
 	{
 		scene(1);
+		box.SetActive(true);
+		run(3);
+		box.SetActive(false);
 		for (int i = 0; i < 2; i++)
 		{
 			box.SetActive(true);

@@ -96,6 +96,7 @@ public class MonoBehaviour : Component
 	internal bool started;
 
 	public void Invoke(string methodName, float time) => invokes.Add((this, methodName, Time.time + time));
+	public void CancelInvoke(string methodName) => invokes.RemoveAll(i => i.s == this && i.m == methodName);
 
 	public static void Destroy(GameObject obj) => GameObject.all.Remove(obj);
 
